@@ -27,12 +27,12 @@ static void limpa_linha(int l)
     memset(tela[l - 1], ' ', COLUNAS);
 }
 
+int Clear_Disp(void);
+
 int Redirect(void)
 {
-    limpa_linha(1);
-    limpa_linha(2);
-    linha = coluna = tomado = 1;
-    return grava(0);
+    tomado = 1;
+    return Clear_Disp();
 }
 
 int Free_Sk_Access(void)
