@@ -110,8 +110,7 @@ namespace IT_SMAK44
             string retorno = null;
 
             // Each listed accented letter becomes its plain letter with the same case, e.g. "Ação"
-            // gives "Acao". Letters not listed, such as 'â', 'ê' or 'ô', are copied through
-            // unchanged.
+            // gives "Acao". Letters not listed are copied through unchanged.
             for (int i = 0; i < mensagem.Length; i++)
             {
                 switch (mensagem[i])
@@ -122,6 +121,7 @@ namespace IT_SMAK44
                     case 'à':
                         retorno += "a";
                         break;
+                    case 'â':
                     case 'ã':
                         retorno += "a";
                         break;
@@ -131,18 +131,21 @@ namespace IT_SMAK44
                     case 'À':
                         retorno += "A";
                         break;
+                    case 'Â':
                     case 'Ã':
                         retorno += "A";
                         break;
                     case 'é':
                         retorno += "e";
                         break;
+                    case 'ê':
                     case 'è':
                         retorno += "e";
                         break;
                     case 'É':
                         retorno += "E";
                         break;
+                    case 'Ê':
                     case 'È':
                         retorno += "E";
                         break;
@@ -164,6 +167,7 @@ namespace IT_SMAK44
                     case 'ò':
                         retorno += "o";
                         break;
+                    case 'ô':
                     case 'õ':
                         retorno += "o";
                         break;
@@ -176,6 +180,7 @@ namespace IT_SMAK44
                     case 'Ò':
                         retorno += "O";
                         break;
+                    case 'Ô':
                     case 'Õ':
                         retorno += "O";
                         break;
